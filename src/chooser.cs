@@ -1,0 +1,59 @@
+[System.Serializable]
+public class chooser : UnityEngine.MonoBehaviour
+{
+    public int setting;
+    public int valor;
+    private UnityEngine.GameObject decididor;
+    private int hover;
+
+    public virtual void Start()
+    {
+        decididor = UnityEngine.GameObject.FindWithTag("decididor");
+        hover = 0;
+    }
+
+    public virtual void Update()
+    {
+        // With several touches, the last touch read this frame decides whether hover stays set.
+        int count0 = 0;
+        while (count0 < UnityEngine.Input.touchCount)
+        {
+            UnityEngine.Touch hovertouch = UnityEngine.Input.GetTouch( count0);
+            if (this.gameObject.guiTexture.HitTest(hovertouch.position))
+            {
+                if (hover == 0)
+                {
+                    hover = 1;
+                }
+            }
+            else
+            {
+                if (hover == 1)
+                {
+                    hover = 0;
+                }
+            }
+            count0++;
+        }
+        // Fires on release: the choice is stored only after every touch has ended while the last
+        // reading was over the button.
+        if (UnityEngine.Input.touchCount == 0 && hover == 1)
+        {
+            hover = 0;
+            CambiarSetting();
+        }
+    }
+
+    public virtual void CambiarSetting()
+    {
+        // Setting 0 stores valor as the fish choice; any other setting stores it as the hand.
+        if (setting == 0)
+        {
+            ((SettingsManager) (object) decididor.GetComponent(typeof(SettingsManager))).FishIndex = valor;
+        }
+        else
+        {
+            ((SettingsManager) (object) decididor.GetComponent(typeof(SettingsManager))).mano = valor;
+        }
+    }
+}
