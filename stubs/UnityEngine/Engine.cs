@@ -27,7 +27,7 @@ namespace UnityEngine
 		{
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
-			foreach (GameObject o in objects.ToArray())
+			foreach (GameObject o in objects)
 			{
 				Rigidbody2D body = o.rigidbody2D;
 				if (body != null) o.transform.position = o.transform.position + new Vector3(body.velocity.x, body.velocity.y, 0f) * Time.deltaTime;
@@ -38,7 +38,7 @@ namespace UnityEngine
 				b.started = true;
 				Call(b, "Start");
 			}
-			foreach (MonoBehaviour b in behaviours.Where(b => b.enabled && b.started && b.gameObject != null)) Call(b, "Update");
+			foreach (MonoBehaviour b in behaviours.Where(b => b.enabled && b.started)) Call(b, "Update");
 			foreach (var c in coroutines.ToArray())
 			{
 				coroutines.Remove(c);
