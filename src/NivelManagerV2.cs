@@ -22,10 +22,10 @@ public class PlayerController : MonoBehaviour
 		thisTransform = (Transform)GetComponent(typeof(Transform));
 		character = (CharacterController)GetComponent(typeof(CharacterController));
 		joystick = (GUITexture)GameObject.FindWithTag("joystick").GetComponent(typeof(GUITexture));
-		GameObject gameObject = GameObject.Find("PlayerSpawn");
-		if (gameObject)
+		GameObject playerSpawn = GameObject.Find("PlayerSpawn");
+		if (playerSpawn)
 		{
-			thisTransform.position = gameObject.transform.position;
+			thisTransform.position = playerSpawn.transform.position;
 		}
 	}
 
@@ -45,7 +45,6 @@ public class PlayerController : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		movement = character.velocity;
 		// The speed check runs before the push, so speed can pass maxSpeed by one step.
 		if (!(moveTouchPad.position.x <= 0f) && !(movement.x >= maxSpeed))
@@ -98,24 +97,16 @@ public class PlayerController : MonoBehaviour
 		// damped once per frame.
 		if (breaking < 3)
 		{
-			bool flag2;
-			if (Input.touchCount == 0)
+			bool released = true;
+			for (int i = 0; i < Input.touchCount; i++)
 			{
-				flag2 = true;
-			}
-			else
-			{
-				flag2 = true;
-				for (int i = 0; i < Input.touchCount; i++)
+				Touch touch = Input.GetTouch(i);
+				if (joystick.HitTest(touch.position))
 				{
-					Touch touch = Input.GetTouch(i);
-					if (joystick.HitTest(touch.position))
-					{
-						flag2 = false;
-					}
+					released = false;
 				}
 			}
-			if (flag2 == flag)
+			if (released)
 			{
 				if (breaking == 0)
 				{
@@ -166,10 +157,10 @@ public class BasicPlayerController : MonoBehaviour
 	{
 		thisTransform = (Transform)GetComponent(typeof(Transform));
 		character = (CharacterController)GetComponent(typeof(CharacterController));
-		GameObject gameObject = GameObject.Find("PlayerSpawn");
-		if (gameObject)
+		GameObject playerSpawn = GameObject.Find("PlayerSpawn");
+		if (playerSpawn)
 		{
-			thisTransform.position = gameObject.transform.position;
+			thisTransform.position = playerSpawn.transform.position;
 		}
 	}
 
@@ -277,10 +268,10 @@ public class FishSpawner : MonoBehaviour
 	public virtual void Update()
 	{
 		// The level is read every frame from NivelManagerV2 on the main camera.
-		int num = ((NivelManagerV2)camara.GetComponent(typeof(NivelManagerV2))).LevelIndex;
-		if (nivel != num)
+		int level = ((NivelManagerV2)camara.GetComponent(typeof(NivelManagerV2))).LevelIndex;
+		if (nivel != level)
 		{
-			nivel = num;
+			nivel = level;
 			// Each level change lowers dificultad by 0.1 until it falls below 1.6. A lower value
 			// lets Range(1, 2) beat it more often, giving more large fish; at 1.8 about one draw
 			// in five does.
@@ -307,66 +298,63 @@ public class FishSpawner : MonoBehaviour
 
 	public virtual void Spawn()
 	{
-		float num = default(float);
 		// Size is relative to the player's y scale: small fish 0.2 to 1 times, large ones 1 to 2.2
 		// times, then capped at 2.75.
-		num = ((!(UnityEngine.Random.Range(1f, 2f) > dificultad)) ? (UnityEngine.Random.Range(0.2f, 1f) * player.transform.localScale.y) : (UnityEngine.Random.Range(1f, 2.2f) * player.transform.localScale.y));
-		int num2 = nivel;
-		string text = null;
-		if (!(num <= 2.75f))
+		float size = ((!(UnityEngine.Random.Range(1f, 2f) > dificultad)) ? (UnityEngine.Random.Range(0.2f, 1f) * player.transform.localScale.y) : (UnityEngine.Random.Range(1f, 2.2f) * player.transform.localScale.y));
+		int kind;
+		string prefab = null;
+		if (!(size <= 2.75f))
 		{
-			num = 2.75f;
+			size = 2.75f;
 		}
 		// A fish smaller than the player gets a random kind below the level (the int Range
 		// excludes its max); a larger one gets the kind equal to the level. Kinds exist only for 0
 		// to 6.
-		if (!(num >= player.transform.localScale.y))
+		if (!(size >= player.transform.localScale.y))
 		{
-			num2 = UnityEngine.Random.Range(0, nivel);
+			kind = UnityEngine.Random.Range(0, nivel);
 		}
 		else
 		{
-			num2 = nivel;
+			kind = nivel;
 		}
-		int num3 = num2;
-		if (num3 == 0)
+		if (kind == 0)
 		{
-			text = lisa;
+			prefab = lisa;
 		}
-		else if (num3 == 1)
+		else if (kind == 1)
 		{
-			text = payaso;
+			prefab = payaso;
 		}
-		else if (num3 == 2)
+		else if (kind == 2)
 		{
-			text = cirujano;
+			prefab = cirujano;
 		}
-		else if (num3 == 3)
+		else if (kind == 3)
 		{
-			text = barracuda;
+			prefab = barracuda;
 		}
-		else if (num3 == 4)
+		else if (kind == 4)
 		{
-			text = mero;
+			prefab = mero;
 		}
-		else if (num3 == 5)
+		else if (kind == 5)
 		{
-			text = espada;
+			prefab = espada;
 		}
-		else if (num3 == 6)
+		else if (kind == 6)
 		{
-			text = tiburon;
+			prefab = tiburon;
 		}
-		GameObject gameObject = null;
-		gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>(text), spawn_position, Quaternion.identity);
-		Vector3 localScale = this.transform.localScale * num;
+		GameObject fish = (GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>(prefab), spawn_position, Quaternion.identity);
+		Vector3 localScale = this.transform.localScale * size;
 		// Fish moving left are mirrored on x.
 		if (!(signo >= 0f))
 		{
 			localScale.x *= -1f;
 		}
-		gameObject.transform.localScale = localScale;
-		gameObject.rigidbody2D.velocity = new Vector2(velocidad, 0f);
+		fish.transform.localScale = localScale;
+		fish.rigidbody2D.velocity = new Vector2(velocidad, 0f);
 	}
 
 	public virtual void Fix_Spawn()
@@ -379,12 +367,12 @@ public class FishSpawner : MonoBehaviour
 		{
 			velocidad = 0f - velocidad;
 		}
-		int num = 24;
+		int x = 24;
 		if (!(signo <= 0f))
 		{
-			num = -24;
+			x = -24;
 		}
-		spawn_position = new Vector3(num, UnityEngine.Random.Range(-8.6f, 8.6f), 0f);
+		spawn_position = new Vector3(x, UnityEngine.Random.Range(-8.6f, 8.6f), 0f);
 		// The cast truncates, so the defaults give 0 or 1 second. A 0 makes the next frame spawn
 		// again.
 		spawn_time = (int)UnityEngine.Random.Range(spawn_time_min, spawn_time_max);
