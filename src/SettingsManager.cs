@@ -90,21 +90,19 @@ public class SettingsManager : MonoBehaviour
 	public virtual void ResaltarPez()
 	{
 		Vector3 vector = default(Vector3);
-		float num = 1f;
 		// FishIndex must index peces. The chosen entry goes to full alpha and grows 10%; the
 		// previous one drops to 0.2 alpha and shrinks by the same factor, so repeated changes keep
 		// sizes stable.
 		Color color = peces[FishIndex].guiTexture.color;
-		color.a = num;
+		color.a = 1f;
 		peces[FishIndex].guiTexture.color = color;
 		vector = peces[FishIndex].transform.localScale;
 		peces[FishIndex].transform.localScale = vector * 1.1f;
 		if (pez_old != -1)
 		{
-			float num2 = 0.2f;
-			Color color4 = peces[pez_old].guiTexture.color;
-			color4.a = num2;
-			peces[pez_old].guiTexture.color = color4;
+			color = peces[pez_old].guiTexture.color;
+			color.a = 0.2f;
+			peces[pez_old].guiTexture.color = color;
 			vector = peces[pez_old].transform.localScale;
 			peces[pez_old].transform.localScale = vector / 1.1f;
 		}
@@ -113,18 +111,16 @@ public class SettingsManager : MonoBehaviour
 	public virtual void ResaltarMano()
 	{
 		Vector3 vector = default(Vector3);
-		float num = 1f;
 		Color color = manos[mano].guiTexture.color;
-		color.a = num;
+		color.a = 1f;
 		manos[mano].guiTexture.color = color;
 		vector = manos[mano].transform.localScale;
 		manos[mano].transform.localScale = vector * 1.1f;
 		if (mano_old != -1)
 		{
-			float num2 = 0.2f;
-			Color color4 = manos[mano_old].guiTexture.color;
-			color4.a = num2;
-			manos[mano_old].guiTexture.color = color4;
+			color = manos[mano_old].guiTexture.color;
+			color.a = 0.2f;
+			manos[mano_old].guiTexture.color = color;
 			vector = manos[mano_old].transform.localScale;
 			manos[mano_old].transform.localScale = vector / 1.1f;
 		}

@@ -13,9 +13,8 @@ public class Splash_animation : MonoBehaviour
 
 	public virtual void Start()
 	{
-		float a = 0f;
 		Color color = gameObject.guiTexture.color;
-		color.a = a;
+		color.a = 0f;
 		gameObject.guiTexture.color = color;
 		touch = 0;
 	}
@@ -38,9 +37,8 @@ public class Splash_animation : MonoBehaviour
 				{
 					max = 1;
 				}
-				float a = opacity;
 				Color color = gameObject.guiTexture.color;
-				color.a = a;
+				color.a = opacity;
 				gameObject.guiTexture.color = color;
 			}
 		}
