@@ -15,10 +15,10 @@ public class chooser : UnityEngine.MonoBehaviour
     public virtual void Update()
     {
         // With several touches, the last touch read this frame decides whether hover stays set.
-        int count0 = 0;
-        while (count0 < UnityEngine.Input.touchCount)
+        int i = 0;
+        while (i < UnityEngine.Input.touchCount)
         {
-            UnityEngine.Touch hovertouch = UnityEngine.Input.GetTouch( count0);
+            UnityEngine.Touch hovertouch = UnityEngine.Input.GetTouch(i);
             if (this.gameObject.guiTexture.HitTest(hovertouch.position))
             {
                 if (hover == 0)
@@ -33,7 +33,7 @@ public class chooser : UnityEngine.MonoBehaviour
                     hover = 0;
                 }
             }
-            count0++;
+            i++;
         }
         // Fires on release: the choice is stored only after every touch has ended while the last
         // reading was over the button.
@@ -49,11 +49,11 @@ public class chooser : UnityEngine.MonoBehaviour
         // Setting 0 stores valor as the fish choice; any other setting stores it as the hand.
         if (setting == 0)
         {
-            ((SettingsManager) (object) decididor.GetComponent(typeof(SettingsManager))).FishIndex = valor;
+            ((SettingsManager) decididor.GetComponent(typeof(SettingsManager))).FishIndex = valor;
         }
         else
         {
-            ((SettingsManager) (object) decididor.GetComponent(typeof(SettingsManager))).mano = valor;
+            ((SettingsManager) decididor.GetComponent(typeof(SettingsManager))).mano = valor;
         }
     }
 }
