@@ -11,10 +11,10 @@ public class SwimPlayer : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        int count0 = 0;
-        while (count0 < UnityEngine.Input.touchCount)
+        int i = 0;
+        while (i < UnityEngine.Input.touchCount)
         {
-            touch = UnityEngine.Input.GetTouch( count0);
+            touch = UnityEngine.Input.GetTouch(i);
             // played flips on every touch seen in every frame, so the sound starts only on
             // alternate touch readings.
             if (played == 0)
@@ -26,7 +26,7 @@ public class SwimPlayer : UnityEngine.MonoBehaviour
             {
                 played = 0;
             }
-            count0++;
+            i++;
         }
     }
 }

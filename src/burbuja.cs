@@ -34,13 +34,13 @@ public class burbuja : UnityEngine.MonoBehaviour
             touch = UnityEngine.Input.GetTouch( i);
             j = 0;
             // Screen-space pixel gaps; the int cast truncates, so a 70.9 gap still counts as 70.
-            int calculo3 = (int) (posicion.y - touch.position.y);
-            int calculo4 = (int) (posicion.x - touch.position.x);
-            if (UnityEngine.Mathf.Abs( calculo3) <= 70)
+            int distanciaY = (int) (posicion.y - touch.position.y);
+            int distanciaX = (int) (posicion.x - touch.position.x);
+            if (UnityEngine.Mathf.Abs( distanciaY) <= 70)
             {
                 j++;
             }
-            if (UnityEngine.Mathf.Abs( calculo4) <= 70)
+            if (UnityEngine.Mathf.Abs( distanciaX) <= 70)
             {
                 j++;
             }
